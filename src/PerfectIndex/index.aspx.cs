@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+namespace PerfectIndex
+{
+    public partial class index : System.Web.UI.Page
+    {
+        string con;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            con = System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
+            Session["connPROD"] = con;
+            if (!IsPostBack)
+            {
+                LoadAddingAge(18, 70);
+            }
+        }
+
+        public  void LoadAddingAge(int from, int to)
+        {
+            List<string> lstHeight = new List<string>();
+            string Height = null;
+            for (int i = from; i < to; i++)
+            {
+                Height = i.ToString();
+                lstHeight.Add(Height);
+            }
+            inputAgeFrom.DataSource = lstHeight;
+            inputAgeFrom.DataBind();
+            inputAgeTo.DataSource = lstHeight;
+            inputAgeTo.DataBind();
+        }
+
+        [System.Web.Services.WebMethod]
+        public static bool SignIn(string Email, string pass)
+        {
+            using (SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString()))
+            {
+                connectionString.Open();
+
+                SqlCommand cmd = new SqlCommand("SELECT id, email, password, FirstName FROM Registration WHERE (email = @Email) AND (password = @Password)", connectionString);
+                cmd.Parameters.AddWithValue("@Email", (object)Email ?? DBNull.Value);
+                cmd.Parameters.AddWithValue("@Password", (object)pass ?? DBNull.Value);
+                SqlDataReader dr = cmd.ExecuteReader();
+                if (dr.Read())
+                {
+                    if (dr.HasRows)
+                    {
+                        HttpContext.Current.Session["UserID"] = dr["id"].ToString();
+                        HttpContext.Current.Session["UserName"] = dr["FirstName"].ToString();
+                    }
+                    LoginUsersupdate();
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+        }
+
+        private static void LoginUsersupdate()
+        {
+            using (SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString()))
+            {
+                connectionString.Open();
+
+                string qrystr = "UPDATE [LogedInUsers]  SET[DataEntryStatus] = 1 WHERE(UserID = @UserID)";
+                SqlCommand cmd = new SqlCommand(qrystr, connectionString);
+                cmd.Parameters.AddWithValue("@UserID", HttpContext.Current.Session["UserID"].ToString());
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+    }
+}
