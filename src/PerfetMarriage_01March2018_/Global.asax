@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="PerfetMarriage_01March2018_.Global" %>

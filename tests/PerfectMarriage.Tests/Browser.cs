@@ -1,0 +1,60 @@
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace PerfectMarriage.Tests;
+
+/// <summary>A browser's part over HTTP: one cookie jar, pages fetched and their forms posted back.</summary>
+public class Browser
+{
+    public static readonly string Site = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080";
+    readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(Site) };
+    public string Html { get; private set; } = "";
+    public Uri Url { get; private set; }
+
+    public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
+
+    /// <summary>Posts the current page's form back, with its hidden fields and the given fields.</summary>
+    public string Post(params (string Name, string Value)[] fields) => Post(null, fields);
+
+    public string Post((string Name, string FileName, byte[] Data)? file, params (string Name, string Value)[] fields)
+    {
+        var values = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+            .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+        foreach (var (name, value) in fields) values[name] = value;
+        var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]* action=\"([^\"]*)\"").Groups[1].Value);
+        HttpContent content;
+        if (file is { } f)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var (name, value) in values) multipart.Add(new StringContent(value), name);
+            multipart.Add(new ByteArrayContent(f.Data), f.Name, f.FileName);
+            content = multipart;
+        }
+        else content = new FormUrlEncodedContent(values);
+        return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = content });
+    }
+
+    /// <summary>Calls a page method as the page's script does: JSON in, the "d" of the JSON answer out.</summary>
+    public string PageMethod(string path, string json)
+    {
+        var answer = http.PostAsync(path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+        var body = answer.Content.ReadAsStringAsync().Result;
+        Assert.True(answer.IsSuccessStatusCode, body);
+        return Regex.Match(body, "^\\{\"d\":(.*)\\}$", RegexOptions.Singleline).Groups[1].Value;
+    }
+
+    string Send(HttpRequestMessage request)
+    {
+        var answer = http.SendAsync(request).Result;
+        Html = answer.Content.ReadAsStringAsync().Result;
+        Url = answer.RequestMessage.RequestUri;
+        Assert.True(answer.IsSuccessStatusCode, Html);
+        return Html;
+    }
+
+    /// <summary>The option texts of the select with this id.</summary>
+    public string[] Options(string id) =>
+        Regex.Matches(Regex.Match(Html, $"<select[^>]* id=\"{id}\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*>([^<]*)</option>")
+            .Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToArray();
+}
