@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 
 namespace PerfectMarriage.Tests;
@@ -36,9 +37,9 @@ public class Browser
     }
 
     /// <summary>Calls a page method as the page's script does: JSON in, the "d" of the JSON answer out.</summary>
-    public string PageMethod(string path, string json)
+    public string PageMethod(string path, object args)
     {
-        var answer = http.PostAsync(path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+        var answer = http.PostAsync(path, new StringContent(JsonSerializer.Serialize(args), Encoding.UTF8, "application/json")).Result;
         var body = answer.Content.ReadAsStringAsync().Result;
         Assert.True(answer.IsSuccessStatusCode, body);
         return Regex.Match(body, "^\\{\"d\":(.*)\\}$", RegexOptions.Singleline).Groups[1].Value;
