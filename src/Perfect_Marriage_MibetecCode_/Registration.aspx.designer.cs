@@ -13,7 +13,7 @@ namespace Perfect_Marriage_MibetecCode_
         protected global::System.Web.UI.WebControls.FileUpload FileUploadImage;
         protected global::System.Web.UI.WebControls.TextBox txtFirstName;
         protected global::System.Web.UI.WebControls.TextBox txtLastName;
-        protected global::System.Web.UI.HtmlControls.HtmlInputGenericControl txtDob;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtDob;
         protected global::System.Web.UI.WebControls.TextBox txtCommunity;
         protected global::System.Web.UI.WebControls.DropDownList religion;
         protected global::System.Web.UI.WebControls.DropDownList mother_tougne;
