@@ -155,10 +155,8 @@ namespace PerfetMarriage_01March2018_
                 // catch below rethrows it.
                 dpdReligion.SelectedValue = UI.Religion;
                 txtCommunity.Text = UI.Community;
-                // This overwrites the text of the item currently selected rather than selecting a
-                // matching item. It changes that item's label for this response.
-                dpdMotherTounge.SelectedItem.Text = UI.MotherTongue;
-                dpdMaritalStatus.SelectedItem.Text = UI.MaritalStatus;
+                dpdMotherTounge.SelectedValue = UI.MotherTongue;
+                dpdMaritalStatus.SelectedValue = UI.MaritalStatus;
                 txtEducationLevel.Text = UI.EducationLevel;
                 txtEducationField.Text = UI.EducationField;
             }//Call this function to get the values from the database and load it to the dropdownlist

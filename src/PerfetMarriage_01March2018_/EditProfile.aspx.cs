@@ -81,8 +81,7 @@ namespace PerfetMarriage_01March2018_
                 RblSmoke.SelectedValue = objUserInfo.Smoke;
                 RblDisablity.SelectedValue = objUserInfo.Disability;
                 dpdReligion.SelectedValue = objUserInfo.Religion;
-                // This renames the selected item to the stored language instead of selecting it.
-                dpdMotherTongue.SelectedItem.Text = objUserInfo.MotherTongue;
+                dpdMotherTongue.SelectedValue = objUserInfo.MotherTongue;
                 txtCommunity.Text = objUserInfo.Community;
                 txtAbout.Text = objUserInfo.About;                 
                 // ImagePath.ToString() throws when the stored path is null.

@@ -93,20 +93,27 @@ namespace PerfetMarriage_01March2018_
             }
         }
         /// <summary>
-        /// Paging always reloads the preview list, not the search result. Moving to another page
-        /// after a search shows unfiltered profiles.
+        /// Paging reloads the search result once a search has run, and the preview list before.
         /// </summary>
         protected void lvProfiles_PagePropertiesChanging(object sender, PagePropertiesChangingEventArgs e)
         {
             DataPager pager = lvProfiles.FindControl("lvProfilesDataPager") as DataPager;
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
-            this.LoadProfiles();
+            if (ViewState["Search"] != null)
+            {
+                this.LoadSearchResult();
+            }
+            else
+            {
+                this.LoadProfiles();
+            }
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)
         {
             if (IsValidInput() == true)
             {
+                ViewState["Search"] = true;
                 LoadSearchResult();
             }
         }

@@ -49,7 +49,7 @@
         <nav><a href="Index">Perfect Marriage</a></nav>
         <asp:Panel ID="pnlUser" runat="server" CssClass="box">
             <h2>Create your profile</h2>
-            <p>Email <asp:TextBox ID="txtEmail" runat="server" TextMode="Email" />
+            <p>Email <asp:TextBox ID="txtEmail" runat="server" />
                 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txtEmail" CssClass="error"
                     ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="Enter a valid email" /></p>
             <p>Password <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></p>

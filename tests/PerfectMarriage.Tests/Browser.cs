@@ -15,13 +15,27 @@ public class Browser
 
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
-    /// <summary>Posts the current page's form back, with its hidden fields and the given fields.</summary>
+    /// <summary>Posts the current page's form back as it stands, with the given fields changed.</summary>
     public string Post(params (string Name, string Value)[] fields) => Post(null, fields);
 
     public string Post((string Name, string FileName, byte[] Data)? file, params (string Name, string Value)[] fields)
     {
-        var values = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
-            .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+        var values = new Dictionary<string, string>();
+        foreach (Match input in Regex.Matches(Html, "<input ([^>]*)>"))
+        {
+            string Attribute(string name) => Regex.Match(input.Value, $" {name}=\"([^\"]*)\"") is { Success: true } m ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+            var type = Attribute("type") ?? "text";
+            if (Attribute("name") is { } name && (type is "text" or "hidden" or "password" || (type is "radio" or "checkbox" && Attribute("checked") != null)))
+                values[name] = Attribute("value") ?? "";
+        }
+        foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
+        {
+            var options = Regex.Matches(select.Value, "<option (selected=\"selected\" )?value=\"([^\"]*)\"");
+            if ((options.FirstOrDefault(o => o.Groups[1].Success) ?? options.FirstOrDefault()) is { } chosen)
+                values[select.Groups[1].Value] = WebUtility.HtmlDecode(chosen.Groups[2].Value);
+        }
+        foreach (Match area in Regex.Matches(Html, "<textarea[^>]* name=\"([^\"]+)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
+            values[area.Groups[1].Value] = WebUtility.HtmlDecode(area.Groups[2].Value);
         foreach (var (name, value) in fields) values[name] = value;
         var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]* action=\"([^\"]*)\"").Groups[1].Value);
         HttpContent content;
