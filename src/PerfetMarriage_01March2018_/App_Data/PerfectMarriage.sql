@@ -72,3 +72,11 @@ CREATE FUNCTION spAddPartnerPreference(UserId int, Gender text, Community text, 
     PAgeTo int) RETURNS void LANGUAGE sql AS $$
     INSERT INTO PartnerPreference VALUES (coalesce(nullif($1, 0), (SELECT max(id) FROM Registration)), $2, $3, $4, $5, $6, $7, $8,
         $9, $10, $11, $12, $13, $14, $15) $$;
+
+CREATE FUNCTION spAdminCheck("user" text, pass text) RETURNS SETOF Admin LANGUAGE sql AS $$
+    SELECT * FROM Admin WHERE UserName = $1 AND Password = $2 $$;
+-- The members with their plan: its type, amount, and the day it runs out (ExpiryKey days after ExpiryDate).
+CREATE FUNCTION GetRegisteredUsers() RETURNS TABLE (id int, Name text, email text, contact text, PaymentTypeName text, paymentAmount int, Expiry date)
+    LANGUAGE sql AS $$
+    SELECT r.id, concat_ws(' ', r.FirstName, r.LastName), r.email, r.contact, t.PaymentTypeName, p.paymentAmount, p.ExpiryDate + p.ExpiryKey
+    FROM Registration r LEFT JOIN tblPayment p ON p.UserId = r.id LEFT JOIN PaymentType t ON t.paymentTypeId = p.paymentTypeId ORDER BY r.id $$;
