@@ -16,7 +16,7 @@ public class MemberPagesTests
         return browser;
     }
 
-    static string[] Members_shown(Browser browser) => Regex.Matches(browser.Html, "<div class=\"box member\">.*?</div>", RegexOptions.Singleline).Select(m => m.Value).ToArray();
+    static string[] MembersShown(Browser browser) => Regex.Matches(browser.Html, "<div class=\"box member\">.*?</div>", RegexOptions.Singleline).Select(m => m.Value).ToArray();
 
     [Fact]
     public void Home_lists_other_members_and_a_search_gives_only_matches_on_every_page()
@@ -30,14 +30,14 @@ public class MemberPagesTests
         var browser = SignedIn(email, out _);
 
         browser.Get("/Home");
-        Assert.NotEmpty(Members_shown(browser));
+        Assert.NotEmpty(MembersShown(browser));
         Assert.Contains("value=\"Next\"", browser.Html);
 
         browser.Post(("dpdAgeFrom", "38"), ("dpdAgeTo", "42"), ("dpdMaritalStatus", "Widowed"), ("dpdReligion", "Parsi"), ("dpdMotherTongue", "Tamil"), ("btnSearch", "Search"));
-        var firstPage = Members_shown(browser);
+        var firstPage = MembersShown(browser);
         Assert.Equal(6, firstPage.Length);
         browser.Post((Regex.Match(browser.Html, "<input type=\"submit\" name=\"([^\"]+)\" value=\"Next\"").Groups[1].Value, "Next"));
-        var secondPage = Members_shown(browser);
+        var secondPage = MembersShown(browser);
         Assert.NotEmpty(secondPage);
         foreach (var member in firstPage.Concat(secondPage))
         {
