@@ -114,6 +114,8 @@ namespace PerfetMarriage_01March2018_
             if (IsValidInput() == true)
             {
                 ViewState["Search"] = true;
+                DataPager pager = lvProfiles.FindControl("lvProfilesDataPager") as DataPager;
+                pager.SetPageProperties(0, pager.MaximumRows, false);
                 LoadSearchResult();
             }
         }

@@ -18,6 +18,9 @@ public class MemberPagesTests
 
     static string[] MembersShown(Browser browser) => Regex.Matches(browser.Html, "<div class=\"box member\">.*?</div>", RegexOptions.Singleline).Select(m => m.Value).ToArray();
 
+    static void PressNext(Browser browser) =>
+        browser.Post((Regex.Match(browser.Html, "<input type=\"submit\" name=\"([^\"]+)\" value=\"Next\"").Groups[1].Value, "Next"));
+
     [Fact]
     public void Home_lists_other_members_and_a_search_gives_only_matches_on_every_page()
     {
@@ -31,12 +34,13 @@ public class MemberPagesTests
 
         browser.Get("/Home");
         Assert.NotEmpty(MembersShown(browser));
-        Assert.Contains("value=\"Next\"", browser.Html);
+        PressNext(browser);
+        Assert.NotEmpty(MembersShown(browser));
 
         browser.Post(("dpdAgeFrom", "38"), ("dpdAgeTo", "42"), ("dpdMaritalStatus", "Widowed"), ("dpdReligion", "Parsi"), ("dpdMotherTongue", "Tamil"), ("btnSearch", "Search"));
         var firstPage = MembersShown(browser);
         Assert.Equal(6, firstPage.Length);
-        browser.Post((Regex.Match(browser.Html, "<input type=\"submit\" name=\"([^\"]+)\" value=\"Next\"").Groups[1].Value, "Next"));
+        PressNext(browser);
         var secondPage = MembersShown(browser);
         Assert.NotEmpty(secondPage);
         foreach (var member in firstPage.Concat(secondPage))
