@@ -41,7 +41,7 @@ namespace PerfectIndex
         [System.Web.Services.WebMethod]
         public static bool SignIn(string Email, string pass)
         {
-            using (SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString()))
+            using (SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
             {
                 connectionString.Open();
 
@@ -68,7 +68,7 @@ namespace PerfectIndex
 
         private static void LoginUsersupdate()
         {
-            using (SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString()))
+            using (SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
             {
                 connectionString.Open();
 

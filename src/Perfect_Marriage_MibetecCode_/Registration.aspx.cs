@@ -46,7 +46,7 @@ namespace Perfect_Marriage_MibetecCode_
         public static List<CountryDetails> CountryBind()
         {
             List<CountryDetails> lstCountry = new List<CountryDetails>();
-            SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString());
+            SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
             using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM  countries", connectionString))
             {
                 DataTable dt = new DataTable();
@@ -73,7 +73,7 @@ namespace Perfect_Marriage_MibetecCode_
             {
                 Convert.ToInt32(CountryId);
 
-                SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString());
+                SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
                 using (SqlCommand cmd = new SqlCommand("SELECT  [id],[name],[country_id] FROM [states] WHERE (country_id = @CountryId)", connectionString))
                 {
                     cmd.Parameters.AddWithValue("@CountryId", (object)CountryId ?? DBNull.Value);
@@ -100,7 +100,7 @@ namespace Perfect_Marriage_MibetecCode_
             if (StateId != "Select")
             {
                 Convert.ToInt32(StateId);
-                SqlConnection connectionString = new SqlConnection(HttpContext.Current.Session["connPROD"].ToString());
+                SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
                 using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM cities WHERE (state_id = @StateId)", connectionString))
                 {
                     cmd.Parameters.AddWithValue("@StateId", (object)StateId ?? DBNull.Value);
@@ -142,38 +142,40 @@ namespace Perfect_Marriage_MibetecCode_
                     {
                         ImagePath = UploadImage();
                     }
-                    SqlConnection objConnection = new SqlConnection(con);
-                    objConnection.Open();
-                    SqlCommand objSqlCommand = new SqlCommand("spAddRegistration", objConnection);
-                    objSqlCommand.CommandType = CommandType.StoredProcedure;
-                    objSqlCommand.Parameters.Add("@email", SqlDbType.VarChar).Value = txtEmail.Text.Trim();
-                    objSqlCommand.Parameters.Add("@password", SqlDbType.VarChar).Value = txtPassword.Text.Trim();
-                    objSqlCommand.Parameters.Add("@profile", SqlDbType.VarChar).Value = create_profile.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@gender", SqlDbType.VarChar).Value = gender.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@contact", SqlDbType.VarChar).Value = txtContactNo.Text.Trim();
-                    objSqlCommand.Parameters.Add("@txtImagePath", SqlDbType.Text).Value = ImagePath;
-                    objSqlCommand.Parameters.Add("@FirstName", SqlDbType.VarChar).Value = txtFirstName.Text.Trim();
-                    objSqlCommand.Parameters.Add("@LastName", SqlDbType.VarChar).Value = txtLastName.Text.Trim();
-                    objSqlCommand.Parameters.Add("@DateOfBirth", SqlDbType.Date).Value = txtDob.Value.Trim();
-                    objSqlCommand.Parameters.Add("@Community", SqlDbType.VarChar).Value = txtCommunity.Text.Trim();
-                    objSqlCommand.Parameters.Add("@Religion", SqlDbType.VarChar).Value = religion.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@MotherTongue", SqlDbType.VarChar).Value = mother_tougne.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@CountryId", SqlDbType.Int).Value = hfCountry.Value;
-                    objSqlCommand.Parameters.Add("@StateId", SqlDbType.Int).Value = hfState.Value;
-                    objSqlCommand.Parameters.Add("@CityId", SqlDbType.Int).Value = hfCity.Value;
-                    objSqlCommand.Parameters.Add("@MaritalStatus", SqlDbType.VarChar).Value = maritl_status.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@EducationLevel", SqlDbType.VarChar).Value = education_level.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@EducationField", SqlDbType.VarChar).Value = txtEducationField.Text.Trim();
-                    objSqlCommand.Parameters.Add("@WorkWith", SqlDbType.VarChar).Value = work_with.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Designation", SqlDbType.VarChar).Value = txtDesignation.Text.Trim();
-                    objSqlCommand.Parameters.Add("@AnnualIncome", SqlDbType.VarChar).Value = annual_income.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Diet", SqlDbType.VarChar).Value = dite.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Height", SqlDbType.VarChar).Value = txtHeight.Text.Trim();
-                    objSqlCommand.Parameters.Add("@Smoke", SqlDbType.VarChar).Value = RblSmoke.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Drink", SqlDbType.VarChar).Value = RblDrink.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Disability", SqlDbType.VarChar).Value = RblDisablity.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@About", SqlDbType.VarChar).Value = txtDescribeYourself.Text.Trim();
-                    objSqlCommand.ExecuteNonQuery();
+                    using (SqlConnection objConnection = new SqlConnection(con))
+                    {
+                        objConnection.Open();
+                        SqlCommand objSqlCommand = new SqlCommand("spAddRegistration", objConnection);
+                        objSqlCommand.CommandType = CommandType.StoredProcedure;
+                        objSqlCommand.Parameters.Add("@email", SqlDbType.VarChar).Value = txtEmail.Text.Trim();
+                        objSqlCommand.Parameters.Add("@password", SqlDbType.VarChar).Value = txtPassword.Text.Trim();
+                        objSqlCommand.Parameters.Add("@profile", SqlDbType.VarChar).Value = create_profile.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@gender", SqlDbType.VarChar).Value = gender.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@contact", SqlDbType.VarChar).Value = txtContactNo.Text.Trim();
+                        objSqlCommand.Parameters.Add("@txtImagePath", SqlDbType.Text).Value = ImagePath;
+                        objSqlCommand.Parameters.Add("@FirstName", SqlDbType.VarChar).Value = txtFirstName.Text.Trim();
+                        objSqlCommand.Parameters.Add("@LastName", SqlDbType.VarChar).Value = txtLastName.Text.Trim();
+                        objSqlCommand.Parameters.Add("@DateOfBirth", SqlDbType.Date).Value = txtDob.Value.Trim();
+                        objSqlCommand.Parameters.Add("@Community", SqlDbType.VarChar).Value = txtCommunity.Text.Trim();
+                        objSqlCommand.Parameters.Add("@Religion", SqlDbType.VarChar).Value = religion.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@MotherTongue", SqlDbType.VarChar).Value = mother_tougne.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@CountryId", SqlDbType.Int).Value = hfCountry.Value;
+                        objSqlCommand.Parameters.Add("@StateId", SqlDbType.Int).Value = hfState.Value;
+                        objSqlCommand.Parameters.Add("@CityId", SqlDbType.Int).Value = hfCity.Value;
+                        objSqlCommand.Parameters.Add("@MaritalStatus", SqlDbType.VarChar).Value = maritl_status.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@EducationLevel", SqlDbType.VarChar).Value = education_level.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@EducationField", SqlDbType.VarChar).Value = txtEducationField.Text.Trim();
+                        objSqlCommand.Parameters.Add("@WorkWith", SqlDbType.VarChar).Value = work_with.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Designation", SqlDbType.VarChar).Value = txtDesignation.Text.Trim();
+                        objSqlCommand.Parameters.Add("@AnnualIncome", SqlDbType.VarChar).Value = annual_income.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Diet", SqlDbType.VarChar).Value = dite.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Height", SqlDbType.VarChar).Value = txtHeight.Text.Trim();
+                        objSqlCommand.Parameters.Add("@Smoke", SqlDbType.VarChar).Value = RblSmoke.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Drink", SqlDbType.VarChar).Value = RblDrink.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Disability", SqlDbType.VarChar).Value = RblDisablity.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@About", SqlDbType.VarChar).Value = txtDescribeYourself.Text.Trim();
+                        ViewState["UserId"] = objSqlCommand.ExecuteScalar();
+                    }
 
                     pnlMatch.Visible = true;
                     pnlUser.Visible = false;
@@ -196,6 +198,10 @@ namespace Perfect_Marriage_MibetecCode_
         private string UploadImage()
         {
             string NewProPic = Path.GetExtension(FileUploadImage.FileName);
+            if (!PerfetMarriage_01March2018_.EditProfile.IsImageExtension(NewProPic))
+            {
+                NewProPic = string.Empty;
+            }
             NewProPic = string.Format("{0}{1}{2}", "USER", DateTime.Now.ToString("HHmmssffffff"), NewProPic);
             FileUploadImage.PostedFile.SaveAs(Server.MapPath("Images/User/" + NewProPic));
 
@@ -325,7 +331,7 @@ namespace Perfect_Marriage_MibetecCode_
                 annual_income.BorderColor = System.Drawing.Color.Red;
                 result = false;
             }
-            if (RblSmoke.SelectedItem.Text == string.Empty)
+            if (RblSmoke.SelectedItem == null || RblSmoke.SelectedItem.Text == string.Empty)
             {
                 result = false;
                 RblSmoke.BorderColor = System.Drawing.Color.Red;
@@ -350,12 +356,12 @@ namespace Perfect_Marriage_MibetecCode_
                 result = false;
                 ddlcity.BorderColor = System.Drawing.Color.Red;
             }
-            if (RblDrink.SelectedItem.Text == string.Empty)
+            if (RblDrink.SelectedItem == null || RblDrink.SelectedItem.Text == string.Empty)
             {
                 result = false;
                 RblDrink.BorderColor = System.Drawing.Color.Red;
             }
-            if (RblDisablity.SelectedItem.Text == string.Empty)
+            if (RblDisablity.SelectedItem == null || RblDisablity.SelectedItem.Text == string.Empty)
             {
                 result = false;
                 RblDisablity.BorderColor = System.Drawing.Color.Red;
@@ -370,27 +376,29 @@ namespace Perfect_Marriage_MibetecCode_
             {
                 if (IsPartnerInputValidate() == true)
                 {
-                    SqlConnection objConnection = new SqlConnection(con);
-                    objConnection.Open();
-                    SqlCommand objSqlCommand = new SqlCommand("spAddPartnerPreference", objConnection);
-                    objSqlCommand.CommandType = CommandType.StoredProcedure;
-                    objSqlCommand.Parameters.Clear();
-                    objSqlCommand.Parameters.Add("@UserId", SqlDbType.Int).Value = 0;
-                    objSqlCommand.Parameters.Add("@Gender", SqlDbType.VarChar).Value = ddlpartGender.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Community", SqlDbType.VarChar).Value = txtPartCommunity.Text.Trim();
-                    objSqlCommand.Parameters.Add("@Religion", SqlDbType.VarChar).Value = ddlPartReligion.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@MotherTongue", SqlDbType.VarChar).Value = ddlPartMotherTongue.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@CountryId", SqlDbType.Int).Value = hfPartCountry.Value;
-                    objSqlCommand.Parameters.Add("@StateId", SqlDbType.Int).Value = hfPartState.Value;
-                    objSqlCommand.Parameters.Add("@CityId", SqlDbType.Int).Value = hfPartCity.Value;
-                    objSqlCommand.Parameters.Add("@MaritalStatus", SqlDbType.VarChar).Value = ddlPartMaritalStatus.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@EducationLevel", SqlDbType.VarChar).Value = ddlPartEducatoinLevel.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@EducationField", SqlDbType.VarChar).Value = txtPartEducationField.Text.Trim();
-                    objSqlCommand.Parameters.Add("@Diet", SqlDbType.VarChar).Value = ddlPartDiet.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@Height", SqlDbType.VarChar).Value = txtPartHeight.Text.Trim();
-                    objSqlCommand.Parameters.Add("@PAgeFrom", SqlDbType.Int).Value = ddlAgeFrom.SelectedItem.Text;
-                    objSqlCommand.Parameters.Add("@PAgeTo", SqlDbType.Int).Value = ddlAgeTo.SelectedItem.Text;
-                    objSqlCommand.ExecuteNonQuery();
+                    using (SqlConnection objConnection = new SqlConnection(con))
+                    {
+                        objConnection.Open();
+                        SqlCommand objSqlCommand = new SqlCommand("spAddPartnerPreference", objConnection);
+                        objSqlCommand.CommandType = CommandType.StoredProcedure;
+                        objSqlCommand.Parameters.Clear();
+                        objSqlCommand.Parameters.Add("@UserId", SqlDbType.Int).Value = ViewState["UserId"];
+                        objSqlCommand.Parameters.Add("@Gender", SqlDbType.VarChar).Value = ddlpartGender.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Community", SqlDbType.VarChar).Value = txtPartCommunity.Text.Trim();
+                        objSqlCommand.Parameters.Add("@Religion", SqlDbType.VarChar).Value = ddlPartReligion.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@MotherTongue", SqlDbType.VarChar).Value = ddlPartMotherTongue.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@CountryId", SqlDbType.Int).Value = hfPartCountry.Value;
+                        objSqlCommand.Parameters.Add("@StateId", SqlDbType.Int).Value = hfPartState.Value;
+                        objSqlCommand.Parameters.Add("@CityId", SqlDbType.Int).Value = hfPartCity.Value;
+                        objSqlCommand.Parameters.Add("@MaritalStatus", SqlDbType.VarChar).Value = ddlPartMaritalStatus.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@EducationLevel", SqlDbType.VarChar).Value = ddlPartEducatoinLevel.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@EducationField", SqlDbType.VarChar).Value = txtPartEducationField.Text.Trim();
+                        objSqlCommand.Parameters.Add("@Diet", SqlDbType.VarChar).Value = ddlPartDiet.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@Height", SqlDbType.VarChar).Value = txtPartHeight.Text.Trim();
+                        objSqlCommand.Parameters.Add("@PAgeFrom", SqlDbType.Int).Value = ddlAgeFrom.SelectedItem.Text;
+                        objSqlCommand.Parameters.Add("@PAgeTo", SqlDbType.Int).Value = ddlAgeTo.SelectedItem.Text;
+                        objSqlCommand.ExecuteNonQuery();
+                    }
 
                     Response.Write("<script>alert('Submited Successfully..')</script>");
 

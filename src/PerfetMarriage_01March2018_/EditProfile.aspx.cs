@@ -148,7 +148,7 @@ namespace PerfetMarriage_01March2018_
         /// An extension counts as an image only if an installed GDI+ decoder lists "*" + extension.
         /// Matching ignores case, so ".JPG" matches "*.JPG".
         /// </summary>
-        private static bool IsImageExtension(string extension)
+        internal static bool IsImageExtension(string extension)
         {
             // A file with no extension fails the check, and its name then gets no extension at
             // all.

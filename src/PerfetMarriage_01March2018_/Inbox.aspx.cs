@@ -55,7 +55,7 @@ namespace PerfetMarriage_01March2018_
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }

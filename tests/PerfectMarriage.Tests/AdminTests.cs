@@ -64,6 +64,11 @@ public class AdminTests
         Assert.DoesNotContain("ddlPaymentType", browser.Html);
 
         GridCommand(browser, "Edit", id);
+        // The same Update, posted after the admin's session has ended, goes to the login and saves nothing.
+        var ended = new Browser { Html = browser.Html, Url = browser.Url };
+        GridCommand(ended, "Update", id, (list, "3"));
+        Assert.Equal("/Admin77/login.aspx", ended.Url.AbsolutePath);
+        Assert.Null(Db.Scalar("SELECT paymentTypeId FROM tblPayment WHERE UserId = @id", ("id", id)));
         GridCommand(browser, "Update", id, (list, "3"));
         Assert.Equal(3, Db.Scalar("SELECT paymentTypeId FROM tblPayment WHERE UserId = @id", ("id", id)));
         Assert.Equal(2500, Db.Scalar("SELECT paymentAmount FROM tblPayment WHERE UserId = @id", ("id", id)));

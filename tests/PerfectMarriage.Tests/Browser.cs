@@ -10,8 +10,8 @@ public class Browser
 {
     public static readonly string Site = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080";
     readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true }) { BaseAddress = new Uri(Site) };
-    public string Html { get; private set; } = "";
-    public Uri Url { get; private set; }
+    public string Html { get; set; } = "";
+    public Uri Url { get; set; }
 
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 

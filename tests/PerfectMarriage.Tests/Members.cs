@@ -1,4 +1,4 @@
-// Tests share one site and database: the sign-up page gives a preference to the newest member.
+// Tests share one site and database, and Home's list and search count every member.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PerfectMarriage.Tests;
@@ -9,7 +9,8 @@ public static class Members
     public static readonly byte[] Photo = Convert.FromBase64String(
         "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
 
-    /// <summary>Posts the registration form; the changes replace the fields of a complete, valid form.</summary>
+    /// <summary>Posts the registration form; the changes replace the fields of a complete, valid form (null leaves one out,
+    /// FileUploadImage names the photo's file).</summary>
     public static Browser Register(string email, params (string Name, string Value)[] changes)
     {
         var browser = new Browser();
@@ -27,7 +28,8 @@ public static class Members
             ["RblDisablity"] = "None", ["btnSubmit"] = "Submit",
         };
         foreach (var (name, value) in changes) fields[name] = value;
-        browser.Post(("FileUploadImage", "me.png", Photo), fields.Select(f => (f.Key, f.Value)).ToArray());
+        browser.Post(("FileUploadImage", fields.Remove("FileUploadImage", out var file) ? file : "me.png", Photo),
+            fields.Where(f => f.Value != null).Select(f => (f.Key, f.Value)).ToArray());
         return browser;
     }
 

@@ -16,5 +16,8 @@ public class SignInTests
 
         Assert.Equal("true", browser.PageMethod("/index.aspx/SignIn", new { Email = email, pass = "secret" }));
         Assert.Equal(1, Db.Scalar("SELECT DataEntryStatus FROM LogedInUsers WHERE UserID = @id", ("id", id)));
+
+        // The session that loaded /Index has run out by the time the member signs in.
+        Assert.Equal("true", new Browser().PageMethod("/index.aspx/SignIn", new { Email = email, pass = "secret" }));
     }
 }

@@ -15,6 +15,11 @@ public class SignUpTests
         var photo = (string)Db.Scalar("SELECT txtImagePath FROM Registration WHERE id = @id", ("id", id));
         Assert.Equal(Members.Photo, new HttpClient().GetByteArrayAsync($"{Browser.Site}/Images/User/{photo}").Result);
 
+        // Another visitor signs up before the preference is saved, with a photo whose file is named as a page.
+        var other = Db.NewEmail();
+        Members.Register(other, ("FileUploadImage", "me.aspx"));
+        Assert.Matches("^USER[0-9]+$", (string)Db.Scalar("SELECT txtImagePath FROM Registration WHERE email = @email", ("email", other)));
+
         Members.AddPartnerPreference(browser);
         Assert.Contains("alert('Submited Successfully..')", browser.Html);
         Assert.Equal("Medicine", Db.Scalar("SELECT EducationField FROM spGetMyPartnerPreference(@id)", ("id", id)));
@@ -31,6 +36,10 @@ public class SignUpTests
         Assert.Contains("alert('Fill all boxes or select options to Submit')", browser.Html);
         Assert.Matches("id=\"txtFirstName\"[^>]*border-color:Red", browser.Html);
         Assert.Null(Db.Scalar("SELECT id FROM Registration WHERE email = @email", ("email", email)));
+
+        var noSmoke = Members.Register(email, ("RblSmoke", null));
+        Assert.Contains("alert('Fill all boxes or select options to Submit')", noSmoke.Html);
+        Assert.Null(Db.Scalar("SELECT id FROM Registration WHERE email = @email", ("email", email)));
     }
 
     [Fact]
@@ -46,8 +55,8 @@ public class SignUpTests
     [Fact]
     public void The_place_lists_give_a_country_its_states_a_state_its_cities_and_Select_nothing()
     {
+        // A visitor who opens /SignUp without /Index first.
         var browser = new Browser();
-        browser.Get("/Index");
         Assert.Contains("\"CountryName\":\"India\"", browser.PageMethod("/SignUp.aspx/CountryBind", new { }));
         var states = browser.PageMethod("/SignUp.aspx/StateBind", new { CountryId = "1" });
         Assert.Contains("\"StateName\":\"Maharashtra\"", states);

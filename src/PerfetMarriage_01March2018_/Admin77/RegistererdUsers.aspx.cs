@@ -20,7 +20,7 @@ namespace PerfetMarriage_01March2018_.Admin77
         protected void Page_Load(object sender, EventArgs e)
         {
             oGateway = System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
-            if (!IsPostBack)
+            if (!IsPostBack || Session["LoGiN"] == null)
             {
 
                 if (Session["LoGiN"] != null)
@@ -37,18 +37,20 @@ namespace PerfetMarriage_01March2018_.Admin77
 
         private void LoadData()
         {
-            SqlConnection con = new SqlConnection(oGateway);
-            con.Open();
-            SqlCommand select = new SqlCommand("GetRegisteredUsers", con);
-            select.CommandType = CommandType.StoredProcedure;
-            select.Parameters.Clear();
+            using (SqlConnection con = new SqlConnection(oGateway))
+            {
+                con.Open();
+                SqlCommand select = new SqlCommand("GetRegisteredUsers", con);
+                select.CommandType = CommandType.StoredProcedure;
+                select.Parameters.Clear();
 
-            DataSet ds = new DataSet();
-            SqlDataAdapter ad = new SqlDataAdapter(select);
-            ad.Fill(ds, "al");
-            dgvUsers.DataSource = null;
-            dgvUsers.DataSource = ds;
-            dgvUsers.DataBind();
+                DataSet ds = new DataSet();
+                SqlDataAdapter ad = new SqlDataAdapter(select);
+                ad.Fill(ds, "al");
+                dgvUsers.DataSource = null;
+                dgvUsers.DataSource = ds;
+                dgvUsers.DataBind();
+            }
 
         }
         protected void CancelEdit(object sender, GridViewCancelEditEventArgs e)

@@ -58,20 +58,18 @@ CREATE FUNCTION spUpdateMyPartnerPreference(UserID int, PAgeFrom int, PAgeTo int
     ON CONFLICT (UserId) DO UPDATE SET PAgeFrom = $2, PAgeTo = $3, Height = $4, Religion = $5, Community = $6, MotherTongue = $7,
         MaritalStatus = $8, EducationLevel = $9, EducationField = $10 $$;
 
--- A new member, with the row that SignIn marks.
+-- A new member, with the row that SignIn marks; gives the member's id.
 CREATE FUNCTION spAddRegistration(email text, password text, profile text, gender text, contact text, txtImagePath text,
     FirstName text, LastName text, DateOfBirth date, Community text, Religion text, MotherTongue text, CountryId int, StateId int,
     CityId int, MaritalStatus text, EducationLevel text, EducationField text, WorkWith text, Designation text, AnnualIncome text,
-    Diet text, Height text, Smoke text, Drink text, Disability text, About text) RETURNS void LANGUAGE sql AS $$
+    Diet text, Height text, Smoke text, Drink text, Disability text, About text) RETURNS int LANGUAGE sql AS $$
     WITH member AS (INSERT INTO Registration VALUES (DEFAULT, $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15,
         $16, $17, $18, $19, $20, $21, $22, $23, $24, $25, $26, $27) RETURNING id)
-    INSERT INTO LogedInUsers (UserID) SELECT id FROM member $$;
--- The sign-up page sends UserId 0 right after the registration: the preference is then the newest member's.
+    INSERT INTO LogedInUsers (UserID) SELECT id FROM member RETURNING UserID $$;
 CREATE FUNCTION spAddPartnerPreference(UserId int, Gender text, Community text, Religion text, MotherTongue text, CountryId int,
     StateId int, CityId int, MaritalStatus text, EducationLevel text, EducationField text, Diet text, Height text, PAgeFrom int,
     PAgeTo int) RETURNS void LANGUAGE sql AS $$
-    INSERT INTO PartnerPreference VALUES (coalesce(nullif($1, 0), (SELECT max(id) FROM Registration)), $2, $3, $4, $5, $6, $7, $8,
-        $9, $10, $11, $12, $13, $14, $15) $$;
+    INSERT INTO PartnerPreference VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15) $$;
 
 CREATE FUNCTION spAdminCheck("user" text, pass text) RETURNS SETOF Admin LANGUAGE sql AS $$
     SELECT * FROM Admin WHERE UserName = $1 AND Password = $2 $$;
