@@ -25,16 +25,14 @@ namespace PerfectIndex
 
         public  void LoadAddingAge(int from, int to)
         {
-            List<string> lstHeight = new List<string>();
-            string Height = null;
+            List<string> ages = new List<string>();
             for (int i = from; i < to; i++)
             {
-                Height = i.ToString();
-                lstHeight.Add(Height);
+                ages.Add(i.ToString());
             }
-            inputAgeFrom.DataSource = lstHeight;
+            inputAgeFrom.DataSource = ages;
             inputAgeFrom.DataBind();
-            inputAgeTo.DataSource = lstHeight;
+            inputAgeTo.DataSource = ages;
             inputAgeTo.DataBind();
         }
 

@@ -29,16 +29,14 @@ namespace Perfect_Marriage_MibetecCode_
 
         public void LoadAddingAge(int from, int to)
         {
-            List<string> lstHeight = new List<string>();
-            string Height = null;
+            List<string> ages = new List<string>();
             for (int i = from; i < to; i++)
             {
-                Height = i.ToString();
-                lstHeight.Add(Height);
+                ages.Add(i.ToString());
             }
-            ddlAgeFrom.DataSource = lstHeight;
+            ddlAgeFrom.DataSource = ages;
             ddlAgeFrom.DataBind();
-            ddlAgeTo.DataSource = lstHeight;
+            ddlAgeTo.DataSource = ages;
             ddlAgeTo.DataBind();
         }
 

@@ -60,19 +60,17 @@ namespace PerfetMarriage_01March2018_
         public void LoadAddingAge(int from,int to)
         {
             //Code for creating the ages in ascending order in the list
-            List<string> ageTo = new List<string>();
-            string list = null;
+            List<string> ages = new List<string>();
             // The upper bound is excluded, so from=18, to=70 yields 52 entries, "18" through "69".
             for (int i = from; i < to; i++)
             {
-                list = i.ToString();
-                ageTo.Add(list);
+                ages.Add(i.ToString());
             }
             // Both lists share one source list, so AgeFrom and AgeTo always offer the same
             // choices.
-            dpdAgeFrom.DataSource = ageTo;
+            dpdAgeFrom.DataSource = ages;
             dpdAgeFrom.DataBind();
-            dpdAgeTo.DataSource = ageTo;
+            dpdAgeTo.DataSource = ages;
             dpdAgeTo.DataBind();
         }
         /// <summary>

@@ -55,16 +55,14 @@ namespace PerfetMarriage_01March2018_
         public void LoadAddingAge(int from, int to)
         {
             //Code for creating the ages in ascending order in the list
-            List<string> ageTo = new List<string>();
-            string list = null;
+            List<string> ages = new List<string>();
             for (int i = from; i < to; i++)
             {
-                list = i.ToString();
-                ageTo.Add(list);
+                ages.Add(i.ToString());
             }
-            dpdAgeFrom.DataSource = ageTo;
+            dpdAgeFrom.DataSource = ages;
             dpdAgeFrom.DataBind();
-            dpdAgeTo.DataSource = ageTo;
+            dpdAgeTo.DataSource = ages;
             dpdAgeTo.DataBind();
         }
         /// <summary>
