@@ -39,11 +39,11 @@ namespace PerfectIndex
         [System.Web.Services.WebMethod]
         public static bool SignIn(string Email, string pass)
         {
-            using (SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
+            using (SqlConnection objConnection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
             {
-                connectionString.Open();
+                objConnection.Open();
 
-                SqlCommand cmd = new SqlCommand("SELECT id, email, password, FirstName FROM Registration WHERE (email = @Email) AND (password = @Password)", connectionString);
+                SqlCommand cmd = new SqlCommand("SELECT id, email, password, FirstName FROM Registration WHERE (email = @Email) AND (password = @Password)", objConnection);
                 cmd.Parameters.AddWithValue("@Email", (object)Email ?? DBNull.Value);
                 cmd.Parameters.AddWithValue("@Password", (object)pass ?? DBNull.Value);
                 SqlDataReader dr = cmd.ExecuteReader();
@@ -66,12 +66,12 @@ namespace PerfectIndex
 
         private static void LoginUsersupdate()
         {
-            using (SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
+            using (SqlConnection objConnection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString))
             {
-                connectionString.Open();
+                objConnection.Open();
 
                 string qrystr = "UPDATE [LogedInUsers]  SET[DataEntryStatus] = 1 WHERE(UserID = @UserID)";
-                SqlCommand cmd = new SqlCommand(qrystr, connectionString);
+                SqlCommand cmd = new SqlCommand(qrystr, objConnection);
                 cmd.Parameters.AddWithValue("@UserID", HttpContext.Current.Session["UserID"].ToString());
                 cmd.ExecuteNonQuery();
             }

@@ -44,8 +44,8 @@ namespace Perfect_Marriage_MibetecCode_
         public static List<CountryDetails> CountryBind()
         {
             List<CountryDetails> lstCountry = new List<CountryDetails>();
-            SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
-            using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM  countries", connectionString))
+            SqlConnection objConnection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
+            using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM  countries", objConnection))
             {
                 DataTable dt = new DataTable();
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
@@ -71,8 +71,8 @@ namespace Perfect_Marriage_MibetecCode_
             {
                 Convert.ToInt32(CountryId);
 
-                SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
-                using (SqlCommand cmd = new SqlCommand("SELECT  [id],[name],[country_id] FROM [states] WHERE (country_id = @CountryId)", connectionString))
+                SqlConnection objConnection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
+                using (SqlCommand cmd = new SqlCommand("SELECT  [id],[name],[country_id] FROM [states] WHERE (country_id = @CountryId)", objConnection))
                 {
                     cmd.Parameters.AddWithValue("@CountryId", (object)CountryId ?? DBNull.Value);
                     DataTable dt = new DataTable();
@@ -98,8 +98,8 @@ namespace Perfect_Marriage_MibetecCode_
             if (StateId != "Select")
             {
                 Convert.ToInt32(StateId);
-                SqlConnection connectionString = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
-                using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM cities WHERE (state_id = @StateId)", connectionString))
+                SqlConnection objConnection = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString);
+                using (SqlCommand cmd = new SqlCommand("SELECT  id, name FROM cities WHERE (state_id = @StateId)", objConnection))
                 {
                     cmd.Parameters.AddWithValue("@StateId", (object)StateId ?? DBNull.Value);
                     DataTable dt = new DataTable();

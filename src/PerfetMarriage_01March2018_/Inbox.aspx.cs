@@ -30,8 +30,8 @@ namespace PerfetMarriage_01March2018_
             {
                 // The user id is taken straight from the session. The redirect above guarantees it
                 // exists.
-                string s = Session["UserID"].ToString();
-                if (s != "")
+                string UserID = Session["UserID"].ToString();
+                if (UserID != "")
                 {
                     using (SqlConnection sqlCon = new SqlConnection(con))
                     {
@@ -41,7 +41,7 @@ namespace PerfetMarriage_01March2018_
                         {
                             // The id is sent as a parameter, so it never becomes part of the SQL
                             // text.
-                            sqlCmd.Parameters.AddWithValue("@ToUserID", s);
+                            sqlCmd.Parameters.AddWithValue("@ToUserID", UserID);
                             DataSet ds = new DataSet();
                             SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
                             da.Fill(ds);
