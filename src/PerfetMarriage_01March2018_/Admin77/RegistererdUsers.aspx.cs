@@ -65,7 +65,7 @@ namespace PerfetMarriage_01March2018_.Admin77
             if ((e.Row.RowType == DataControlRowType.DataRow) && (dgvUsers.EditIndex == e.Row.RowIndex))
             {
                 // Populate your dropdown list from a database
-                DropDownList ddlFonts = (DropDownList)e.Row.FindControl("ddlPaymentType");
+                DropDownList ddlPaymentType = (DropDownList)e.Row.FindControl("ddlPaymentType");
 
 
                 using (SqlConnection cn = new SqlConnection(oGateway))
@@ -77,10 +77,10 @@ namespace PerfetMarriage_01March2018_.Admin77
                     SqlDataAdapter da = new SqlDataAdapter(new SqlCommand(select, cn));
                     DataSet ds = new DataSet();
                     da.Fill(ds);
-                    ddlFonts.DataSource = ds;
-                    ddlFonts.DataTextField = "PaymentTypeName";
-                    ddlFonts.DataValueField = "paymentTypeId";
-                    ddlFonts.DataBind();
+                    ddlPaymentType.DataSource = ds;
+                    ddlPaymentType.DataTextField = "PaymentTypeName";
+                    ddlPaymentType.DataValueField = "paymentTypeId";
+                    ddlPaymentType.DataBind();
 
                 }
             }
@@ -94,9 +94,9 @@ namespace PerfetMarriage_01March2018_.Admin77
         {
             try
             {
-                var newValue = (dgvUsers.Rows[e.RowIndex].FindControl("ddlPaymentType") as DropDownList).SelectedItem.Value;
+                var paymentTypeId = (dgvUsers.Rows[e.RowIndex].FindControl("ddlPaymentType") as DropDownList).SelectedItem.Value;
 
-                string newIds = dgvUsers.DataKeys[e.RowIndex].Value.ToString();
+                string userId = dgvUsers.DataKeys[e.RowIndex].Value.ToString();
                 string dt = DateTime.Now.ToShortDateString();
 
                 using (SqlConnection con = new SqlConnection(oGateway))
@@ -105,13 +105,13 @@ namespace PerfetMarriage_01March2018_.Admin77
                     int n = 0;
                     using (SqlCommand cmd = new SqlCommand(sql, con))
                     {
-                        cmd.Parameters.AddWithValue("@UserId", newIds);
+                        cmd.Parameters.AddWithValue("@UserId", userId);
                         con.Open();
                         n = Convert.ToInt32(cmd.ExecuteScalar());
                     }
                     if (n == 0)
                     {
-                        string update = @"INSERT INTO [tblPayment]
+                        string insert = @"INSERT INTO [tblPayment]
                                      ([UserId]
                              ,[paymentTypeId]
                              ,[paymentAmount]
@@ -126,10 +126,10 @@ namespace PerfetMarriage_01March2018_.Admin77
 
 
 
-                        using (SqlCommand cmdSave = new SqlCommand(update, con))
+                        using (SqlCommand cmdSave = new SqlCommand(insert, con))
                         {
-                            cmdSave.Parameters.AddWithValue("@UserId", newIds);
-                            cmdSave.Parameters.AddWithValue("@PaymentTypeId", newValue);
+                            cmdSave.Parameters.AddWithValue("@UserId", userId);
+                            cmdSave.Parameters.AddWithValue("@PaymentTypeId", paymentTypeId);
                             cmdSave.Parameters.AddWithValue("@ExpiryDate", dt);
 
                             if (con.State == ConnectionState.Closed)
@@ -155,8 +155,8 @@ namespace PerfetMarriage_01March2018_.Admin77
                         using (SqlCommand cmdSave = new SqlCommand(update, con))
                         {
                             cmdSave.Parameters.AddWithValue("@ExpiryDate", dt);
-                            cmdSave.Parameters.AddWithValue("@PaymentTypeId", newValue);
-                            cmdSave.Parameters.AddWithValue("@UserId", newIds);
+                            cmdSave.Parameters.AddWithValue("@PaymentTypeId", paymentTypeId);
+                            cmdSave.Parameters.AddWithValue("@UserId", userId);
 
                             if (con.State == ConnectionState.Closed)
                             {

@@ -12,7 +12,7 @@
         <h2>Admin sign in</h2>
         <p>User <input id="User" type="text" runat="server" /></p>
         <p>Password <input id="password" type="password" runat="server" /></p>
-        <button type="submit" runat="server" onserverclick="Unnamed_ServerClick">Sign in</button>
+        <button id="btnSignIn" type="submit" runat="server" onserverclick="btnSignIn_ServerClick">Sign in</button>
     </form>
 </body>
 </html>

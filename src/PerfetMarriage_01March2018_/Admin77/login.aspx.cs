@@ -20,18 +20,18 @@ namespace PerfetMarriage_01March2018_.Admin77
         {
             oGateway = System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
         }
-        protected void Unnamed_ServerClick(object sender, EventArgs e)
+        protected void btnSignIn_ServerClick(object sender, EventArgs e)
         {
             if (User.Value.Length > 0 && password.Value.Length > 0)
             {
-                connection1();
+                AdminCheck();
             }
             else
             {
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alertMessage", "alert('Wrong Entry')", true);
             }
         }
-        public void connection1()
+        public void AdminCheck()
         {
             SqlConnection con = new SqlConnection(oGateway);
             con.Open();
@@ -40,7 +40,6 @@ namespace PerfetMarriage_01March2018_.Admin77
             select.Parameters.Clear();
             select.Parameters.Add("@user", SqlDbType.NVarChar).Value = User.Value.Trim();
             select.Parameters.Add("@pass", SqlDbType.NVarChar).Value = password.Value.Trim();
-            DataSet ds = new DataSet();
             try
             {
                 SqlDataReader dr = select.ExecuteReader();
