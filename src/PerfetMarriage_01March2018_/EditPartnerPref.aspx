@@ -13,7 +13,7 @@
             <asp:LinkButton ID="btnLogout1" runat="server" Text="Logout" OnClick="btnLogout1_Click" /></nav>
         <div class="box">
             <img id="profileImage2" runat="server" class="photo" alt="" />
-            <asp:Button runat="server" Text="Logout" OnClick="Unnamed_Click" />
+            <asp:Button ID="btnLogout" runat="server" Text="Logout" OnClick="btnLogout_Click" />
         </div>
         <div class="box">
             <h2>Partner preference</h2>

@@ -212,7 +212,7 @@ namespace PerfetMarriage_01March2018_
             Response.Redirect("PaymentPlan");
         }
 
-        protected void Unnamed_Click(object sender, EventArgs e)
+        protected void btnLogout_Click(object sender, EventArgs e)
         {
             // Logging out clears every session key, so the UserID check on each page sends the
             // user back to Index.

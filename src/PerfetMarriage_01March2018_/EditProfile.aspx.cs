@@ -232,7 +232,7 @@ namespace PerfetMarriage_01March2018_
             Response.Redirect("Index");
         }
 
-        protected void Unnamed_Click(object sender, EventArgs e)
+        protected void btnLogout_Click(object sender, EventArgs e)
         {
             Session.RemoveAll();
             Response.Redirect("Index");

@@ -13,7 +13,7 @@
             <asp:LinkButton ID="btnLogout1" runat="server" Text="Logout" OnClick="btnLogout1_Click" /></nav>
         <div class="box">
             <img id="profileImage2" runat="server" class="photo" alt="" />
-            <asp:Button runat="server" Text="Logout" OnClick="Unnamed_Click" />
+            <asp:Button ID="btnLogout" runat="server" Text="Logout" OnClick="btnLogout_Click" />
         </div>
         <h2>Choose a plan</h2>
         <div class="box"><h3>Prepaid</h3><p>Rs 500 for 30 days</p><asp:Button ID="btnContinueWithPrepaid" runat="server" Text="Continue" /></div>

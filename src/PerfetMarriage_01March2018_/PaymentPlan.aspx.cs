@@ -46,7 +46,7 @@ namespace PerfetMarriage_01March2018_
             Response.Redirect("Index");
         }
 
-        protected void Unnamed_Click(object sender, EventArgs e)
+        protected void btnLogout_Click(object sender, EventArgs e)
         {
             // This does the same as btnLogout1_Click.
             Session.RemoveAll();
