@@ -364,8 +364,7 @@ namespace Perfect_Marriage_MibetecCode_
                 result = false;
                 RblDisablity.BorderColor = System.Drawing.Color.Red;
             }
-            if (result == true) { return true; }
-            else { return false; }
+            return result;
         }
 
         protected void btnPartSubmit_Click(object sender, EventArgs e)
@@ -469,8 +468,7 @@ namespace Perfect_Marriage_MibetecCode_
                 ddlPartEducatoinLevel.BorderColor = System.Drawing.Color.Red;
             }
 
-            if (result == true) { return true; }
-            else { return false; }
+            return result;
         }
 
         public class CountryDetails

@@ -183,7 +183,7 @@ namespace PerfetMarriage_01March2018_
                 // greater than To.
                 objUserInfo.PartnerAgeFrom = dpdAgeFrom.SelectedValue;
                 objUserInfo.PartnerAgeTo = dpdAgeTo.SelectedValue;
-                objUserInfo.Height = txtHeight.Text.Trim().ToString();
+                objUserInfo.Height = txtHeight.Text.Trim();
                 objUserInfo.Religion = dpdReligion.SelectedValue;
                 objUserInfo.Community = txtCommunity.Text.Trim();
                 // The text, not the value, is stored for mother tongue and marital status, the

@@ -62,12 +62,12 @@ namespace PerfetMarriage_01March2018_
                 string day = dt.Day.ToString();
                 if (day.Length == 1)
                 {
-                    day = (0).ToString() + day;
+                    day = "0" + day;
                 }
                 string month = dt.Month.ToString();
                 if (month.Length==1)
                 {
-                    month = (0).ToString() + month;
+                    month = "0" + month;
                 }
                 string year = dt.Year.ToString();
                 string dates = year + "-" + month + "-" + day;
@@ -107,7 +107,7 @@ namespace PerfetMarriage_01March2018_
                 // form written by LoadUserData.
                 objUserInfo.DateOfBirth = txtDateOfBirth.Text;
                 objUserInfo.MaritalStatus = dpdMaritalStatus.SelectedValue;
-                objUserInfo.Height = txtHeight.Text.Trim().ToString();
+                objUserInfo.Height = txtHeight.Text.Trim();
                 objUserInfo.Diet = dpdDiet.SelectedValue;
                 objUserInfo.Drink = RblDrink.SelectedValue;
                 objUserInfo.Smoke = RblSmoke.SelectedValue;
@@ -134,7 +134,7 @@ namespace PerfetMarriage_01March2018_
         {
             // The client's file name is used only for its extension. The rest of the name is
             // generated.
-            string urlExtension = Path.GetExtension(txtImageUpload.FileName.ToString());
+            string urlExtension = Path.GetExtension(txtImageUpload.FileName);
             if (!IsImageExtension(urlExtension))
             {
                 urlExtension = string.Empty;
